@@ -152,15 +152,17 @@ namespace InfinityMaster
             Opponent = opponent;
             Rnd = new Random();
             // Record the opponent's health when the fight is created, so the low-health ratio in
-            // Fight is measured against it.
+            // Fight is measured against it, and clear the low-health flags of the last opponent.
             OpponentHealthHolder = opponent.Health;
+            OpponentLowHealth = false;
+            OpponentCriticalLowHealth = false;
         }
 
         //fight command return array string answers including Player's move damage/position change, Opponent's move damage/position change, player hit, opponent hit
         public string[] Fight(string playerMove)
         {
-            // These flags are static and are never set back to false here, so once any opponent
-            // drops below half health, later opponents keep the low-health behaviour.
+            // These flags are static; only a new Combat sets them back to false for the next
+            // opponent.
             if (Opponent.Health / OpponentHealthHolder < 0.5)
             {
                 OpponentLowHealth = true;
@@ -233,9 +235,9 @@ namespace InfinityMaster
                 default:
                     //inputing anything other than the key, treat as normal punch
                     answer = "Uh oh, Wrong move!";
-                    // An unknown key deals flat Strength damage but leaves IsCP unchanged from the
-                    // character's last move, so a position change from the last round can make it
-                    // skip the hit check.
+                    // An unknown key deals flat Strength damage and is checked for a hit like any
+                    // punch.
+                    character.IsCP = false;
                     character.Damage = character.Strength;
                     break;
 
