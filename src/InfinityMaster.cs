@@ -27,8 +27,8 @@ namespace InfinityMaster
         public string CurrentMove { get; set; }
         //Auto: Indicate if the character is controled by the computer
         public bool Auto { get; set; }
-        //OppositeMoveMemoriy: Record of move of the Opponent
-        public List<string> OppositeMoveMemoriy { get; set; }
+        //OppositeMoveMemory: Record of move of the Opponent
+        public List<string> OppositeMoveMemory { get; set; }
         //Rnd: Random object for deciding move damage and dodge
         private Random Rnd { get; set; }
         //Indicate if move is a positio chagne
@@ -57,7 +57,7 @@ namespace InfinityMaster
                 Health = weight * 5;
                 Auto = auto;
                 Rnd = new Random();
-                OppositeMoveMemoriy = new List<string>();
+                OppositeMoveMemory = new List<string>();
                 // Six base keys, one per case in Combat.Damage; repeating a key in this list makes
                 // OpponentMover pick it more often.
                 Move = new List<string>() { "P", "U", "M", "S", "J", "C" };
@@ -382,7 +382,7 @@ namespace InfinityMaster
                 if (defender.Auto)
                 {
                     string attackerMove = attacker.CurrentMove;
-                    defender.OppositeMoveMemoriy.Add(attackerMove);
+                    defender.OppositeMoveMemory.Add(attackerMove);
                 }
             }
             else
@@ -492,43 +492,43 @@ namespace InfinityMaster
         {
             string move = "";
             //if character is controled by computer and has a short memory
-            if (character.Auto && character.OppositeMoveMemoriy.Count >= 3)
+            if (character.Auto && character.OppositeMoveMemory.Count >= 3)
             {
                 // Any three equal entries count, in any order and not only in a row, so memory
                 // order does not matter.
-                for (int i = 0; i < character.OppositeMoveMemoriy.Count - 2; i++)
+                for (int i = 0; i < character.OppositeMoveMemory.Count - 2; i++)
                 {
                     //if all three are the same consider
-                    for (int j = i + 1; j < character.OppositeMoveMemoriy.Count - 1; j++)
+                    for (int j = i + 1; j < character.OppositeMoveMemory.Count - 1; j++)
                     {
-                        for (int g = j + 1; g < character.OppositeMoveMemoriy.Count; g++)
+                        for (int g = j + 1; g < character.OppositeMoveMemory.Count; g++)
                         {
                             //if all three are the same
-                            if (character.OppositeMoveMemoriy[i] == character.OppositeMoveMemoriy[j] && character.OppositeMoveMemoriy[j] == character.OppositeMoveMemoriy[g])
+                            if (character.OppositeMoveMemory[i] == character.OppositeMoveMemory[j] && character.OppositeMoveMemory[j] == character.OppositeMoveMemory[g])
                             {
                                 //counter the move
-                                switch (character.OppositeMoveMemoriy[i])
+                                switch (character.OppositeMoveMemory[i])
                                 {
                                     case "U":
                                         move = "J";
                                         //after the consider is made. remove the move trail from the memory
-                                        character.OppositeMoveMemoriy.RemoveAll(item => item.Contains("U"));
+                                        character.OppositeMoveMemory.RemoveAll(item => item.Contains("U"));
                                         break;
                                     case "S":
                                         move = "U";
-                                        character.OppositeMoveMemoriy.RemoveAll(item => item.Contains("S"));
+                                        character.OppositeMoveMemory.RemoveAll(item => item.Contains("S"));
                                         break;
                                     case "P":
                                         move = "S";
-                                        character.OppositeMoveMemoriy.RemoveAll(item => item.Contains("P"));
+                                        character.OppositeMoveMemory.RemoveAll(item => item.Contains("P"));
                                         break;
                                     case "M":
                                         move = "P";
-                                        character.OppositeMoveMemoriy.RemoveAll(item => item.Contains("M"));
+                                        character.OppositeMoveMemory.RemoveAll(item => item.Contains("M"));
                                         break;
                                     case "J":
                                         move = "M";
-                                        character.OppositeMoveMemoriy.RemoveAll(item => item.Contains("J"));
+                                        character.OppositeMoveMemory.RemoveAll(item => item.Contains("J"));
                                         break;
                                 }
 

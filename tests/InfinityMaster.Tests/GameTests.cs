@@ -141,7 +141,7 @@ namespace InfinityMaster.Tests
             opponent.Dodge = 100;
             Assert.Equal("Hong blocked Kai's hit", combat.IsHit(player, opponent));
             Assert.Equal(150 - damage * 1.3, opponent.Health, 6);
-            Assert.Equal(new[] { "P", "P" }, opponent.OppositeMoveMemoriy);
+            Assert.Equal(new[] { "P", "P" }, opponent.OppositeMoveMemory);
         }
 
         [Fact]
@@ -173,10 +173,10 @@ namespace InfinityMaster.Tests
 
             for (int i = 0; i < counters.GetLength(0); i++)
             {
-                opponent.OppositeMoveMemoriy.AddRange(new[] { counters[i, 0], "C", counters[i, 0], counters[i, 0] });
+                opponent.OppositeMoveMemory.AddRange(new[] { counters[i, 0], "C", counters[i, 0], counters[i, 0] });
                 Assert.Equal(counters[i, 1], combat.Reconsider(opponent));
-                Assert.Equal(new[] { "C" }, opponent.OppositeMoveMemoriy);
-                opponent.OppositeMoveMemoriy.Clear();
+                Assert.Equal(new[] { "C" }, opponent.OppositeMoveMemory);
+                opponent.OppositeMoveMemory.Clear();
             }
 
             // Three blocked opponent attacks force a position change.
@@ -189,7 +189,7 @@ namespace InfinityMaster.Tests
             }
             Assert.Equal("C", combat.OpponentMover());
 
-            opponent.OppositeMoveMemoriy.AddRange(new[] { "S", "S", "S" });
+            opponent.OppositeMoveMemory.AddRange(new[] { "S", "S", "S" });
             int moves = opponent.Move.Count;
             Assert.Equal("U", combat.OpponentMover());
             Assert.Equal(moves + 1, opponent.Move.Count);
