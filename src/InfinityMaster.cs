@@ -568,19 +568,19 @@ namespace InfinityMaster
         public int Index { get;} 
 
         //List of opponents. Can be expand to allow user pick opponents
-        public List<Character> nameList = new List<Character>() { new Matino(), new Evan(), new Alex(), new Jacob(), new Ip(),new Hong(),new Takashi()};
+        public List<Character> opponentList = new List<Character>() { new Matino(), new Evan(), new Alex(), new Jacob(), new Ip(),new Hong(),new Takashi()};
         //return random index
         public OpponentRandom()
         {
             // The seed comes from the clock. Combat and each Character also create their own
             // Random objects.
             Random rd = new Random();
-            Index = rd.Next(0, nameList.Count);
+            Index = rd.Next(0, opponentList.Count);
         }
         //Retrun the random character
-        public Character Generater()
+        public Character Generate()
         {
-            return nameList[Index];
+            return opponentList[Index];
         }
 
     }
@@ -636,11 +636,11 @@ namespace InfinityMaster
             try
             {
                 //test if file exist
-                using (StreamReader sw = new StreamReader(SavePath))
+                using (StreamReader sr = new StreamReader(SavePath))
                 {
-                    while (!sw.EndOfStream)
+                    while (!sr.EndOfStream)
                     {
-                        string line = sw.ReadLine();
+                        string line = sr.ReadLine();
                         record.Add(line);
                     }
                 }
@@ -847,7 +847,7 @@ namespace InfinityMaster
         {
             //get opponent info
             OpponentRandom OpProvider = new OpponentRandom();
-            Character opponent = OpProvider.Generater();
+            Character opponent = OpProvider.Generate();
             //judge the appearance of the opponent according to appearance
             Judge(player, opponent);
             return opponent;
