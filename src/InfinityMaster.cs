@@ -258,8 +258,7 @@ namespace InfinityMaster
                 // raise Dodge.
                 if (Rnd.Next(0, 4) == 0)
                 {
-                    int move2 = Rnd.Next(0, Opponent.Move.Count);
-                    move = Opponent.Move[move2];
+                    move = Opponent.Move[Rnd.Next(0, Opponent.Move.Count)];
                 }
                 else
                 {
@@ -273,8 +272,7 @@ namespace InfinityMaster
                 // Low health: an even chance between a random move and a position change.
                 if (Rnd.Next(0, 2) == 0)
                 {
-                    int move2 = Rnd.Next(0, Opponent.Move.Count);
-                    move = Opponent.Move[move2];
+                    move = Opponent.Move[Rnd.Next(0, Opponent.Move.Count)];
                 }
                 else
                 {
@@ -306,8 +304,7 @@ namespace InfinityMaster
                 else
                 {
                     // Duplicates in Move weight this pick toward those keys.
-                    int move2 = Rnd.Next(0, Opponent.Move.Count);
-                    move = Opponent.Move[move2];
+                    move = Opponent.Move[Rnd.Next(0, Opponent.Move.Count)];
                 }
 
             }
@@ -381,8 +378,7 @@ namespace InfinityMaster
                 //add information to move memory for opponent algorthim
                 if (defender.Auto)
                 {
-                    string attackerMove = attacker.CurrentMove;
-                    defender.OppositeMoveMemory.Add(attackerMove);
+                    defender.OppositeMoveMemory.Add(attacker.CurrentMove);
                 }
             }
             else
@@ -812,20 +808,20 @@ namespace InfinityMaster
                     Console.WriteLine("Your Strength: ");
                     record = Console.ReadLine();
                 }
-                while (!int.TryParse(record, out strength) || int.Parse(record) < 0);
+                while (!int.TryParse(record, out strength) || strength < 0);
 
                 do
                 {
                     Console.WriteLine("Your Weight: ");
                     record = Console.ReadLine();
                 }
-                while (!int.TryParse(record, out weight) || int.Parse(record) < 0);
+                while (!int.TryParse(record, out weight) || weight < 0);
                 do
                 {
                     Console.WriteLine("Your Speed: ");
                     record = Console.ReadLine();
                 }
-                while (!int.TryParse(record, out speed) || int.Parse(record) < 0);
+                while (!int.TryParse(record, out speed) || speed < 0);
 
 
             } while (strength + speed + weight > 100 || speed > 40);
