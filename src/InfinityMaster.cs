@@ -53,7 +53,7 @@ namespace InfinityMaster
                 // keeps that value for later rounds until the next position change.
                 Dodge = speed;
                 // Health is Weight times 5, so a weight of 30 starts at 150 and a weight of 0
-                // starts at 0, which makes Combat divide 0 by 0 and get NaN.
+                // starts at 0, which makes UserInterface.HealthAccess divide 0 by 0 and get NaN.
                 Health = weight * 5;
                 Auto = auto;
                 Rnd = new Random();
@@ -568,8 +568,8 @@ namespace InfinityMaster
         //return random index
         public OpponentRandom()
         {
-            // The seed comes from the clock. Combat and each Character also create their own
-            // Random objects.
+            // No seed is given, so the runtime picks one. Combat and each Character also create
+            // their own Random objects.
             Random rd = new Random();
             Index = rd.Next(0, opponentList.Count);
         }
